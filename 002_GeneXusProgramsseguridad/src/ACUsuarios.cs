@@ -3,6 +3,7 @@ namespace GeneXus.Programs.seguridad {
    using System.Threading;
    using GeneXus.Application;
    using GeneXus.Data.NTier;
+   using GeneXus.Data.NTier.ADO;
    using GeneXus.Procedure;
    using GeneXus.Programs;
    using GeneXus.Data;

@@ -3,6 +3,7 @@ using GeneXus.Application;
 using GeneXus.Cache;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
+using GeneXus.Data.NTier.ADO;
 using GeneXus.Encryption;
 using GeneXus.Mail;
 using GeneXus.Utils;
@@ -434,6 +435,7 @@ namespace GeneXus.Programs.seguridad {
             AV64UsuarioContactoId = (short)(AV64UsuarioContactoId+1);
             AV65UsuarioContacto = new SdtUsuarioContacto(context);
             AV65UsuarioContacto.gxTpr_Usuariocontactoid = AV64UsuarioContactoId;
+            AV65UsuarioContacto.gxTpr_Usuarioid = AV62UsuarioId;
             AV65UsuarioContacto.gxTpr_Telefonocelular = AV66TelefonoCelular;
             AV65UsuarioContacto.gxTpr_Telefonooficina = AV67TelefonoOficina;
             AV65UsuarioContacto.gxTpr_Extension = AV68Extension;
@@ -1098,18 +1100,18 @@ namespace GeneXus.Programs.seguridad {
           prmP000S13 = new Object[] {
           };
           def= new CursorDef[] {
-              new CursorDef("P000S2", "SELECT [Clave], [Mb_Epr_cod], [CodigoAltaId] FROM [ZZZCatCodigosDeAlta] WITH (NOLOCK) WHERE REPLACE(SUBSTRING([Clave], sysdatetimeoffset()-2, 1), 'O', '0') + REPLACE(SUBSTRING([Clave], sysdatetimeoffset()-3, 1), 'O', '0') + REPLACE(SUBSTRING([Clave], sysdatetimeoffset()-1, 1), 'O', '0') = @AV63codcompleto ORDER BY [Clave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
-             ,new CursorDef("P000S3", "SELECT [RolId], [UsuarioUsername], [Mb_Epr_cod], [UsuarioId] FROM [Usuario] WITH (UPDLOCK) WHERE [Mb_Epr_cod] = @AV8Mb_Epr_cod and UsuarioUsername = @AV28UsuarioUsername ORDER BY [Mb_Epr_cod], [UsuarioUsername]  OPTION (OPTIMIZE FOR (@AV8Mb_Epr_cod  = '', @AV28UsuarioUsername  = ''))",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
-             ,new CursorDef("P000S4", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [SistemaVariables] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+              new CursorDef("P000S2", "SELECT [Clave], [Mb_Epr_cod], [CodigoAltaId] FROM [ZZZCatCodigosDeAlta] WITH (NOLOCK) WHERE REPLACE(SUBSTRING([Clave], DAY(sysdatetimeoffset())-2, 1), 'O', '0') + REPLACE(SUBSTRING([Clave], DAY(sysdatetimeoffset())-3, 1), 'O', '0') + REPLACE(SUBSTRING([Clave], DAY(sysdatetimeoffset())-1, 1), 'O', '0') = @AV63codcompleto ORDER BY [Clave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+             ,new CursorDef("P000S3", "SELECT T1.[RolId], T1.[UsuarioUsername], T2.[Mb_Epr_cod], T1.[UsuarioId] FROM ([Usuario] T1 WITH (UPDLOCK) LEFT JOIN [Rol] T2 WITH (NOLOCK) ON T2.[RolId] = T1.[RolId]) WHERE T2.[Mb_Epr_cod] = @AV8Mb_Epr_cod and T1.[UsuarioUsername] = @AV28UsuarioUsername ORDER BY T2.[Mb_Epr_cod], T1.[UsuarioUsername]  OPTION (OPTIMIZE FOR (@AV8Mb_Epr_cod  = '', @AV28UsuarioUsername  = ''))",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+             ,new CursorDef("P000S4", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [VariablesSistema] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
              ,new CursorDef("P000S5", "SELECT TOP 1 [UsuarioUsername], [UsuarioId] FROM [Usuario] WITH (NOLOCK) WHERE [UsuarioUsername] = @AV28UsuarioUsername ORDER BY [UsuarioUsername] ",true, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
-             ,new CursorDef("P000S6", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [SistemaVariables] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
-             ,new CursorDef("P000S7", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [SistemaVariables] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
-             ,new CursorDef("P000S8", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [SistemaVariables] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
-             ,new CursorDef("P000S9", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [SistemaVariables] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
-             ,new CursorDef("P000S10", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [SistemaVariables] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
-             ,new CursorDef("P000S11", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [SistemaVariables] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
-             ,new CursorDef("P000S12", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [SistemaVariables] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
-             ,new CursorDef("P000S13", "SELECT TOP 1 [UsuarioId], [UsuarioContactoId] FROM [UsuarioContacto] WITH (NOLOCK) ORDER BY [UsuarioId], [UsuarioContactoId] DESC ",true, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+             ,new CursorDef("P000S6", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [VariablesSistema] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+             ,new CursorDef("P000S7", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [VariablesSistema] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+             ,new CursorDef("P000S8", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [VariablesSistema] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+             ,new CursorDef("P000S9", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [VariablesSistema] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+             ,new CursorDef("P000S10", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [VariablesSistema] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+             ,new CursorDef("P000S11", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [VariablesSistema] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+             ,new CursorDef("P000S12", "SELECT [VariablesSistemaClave], [VariablesSistemaValor], [VariablesSistemaId] FROM [VariablesSistema] WITH (NOLOCK) ORDER BY [VariablesSistemaClave] ",false, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
+             ,new CursorDef("P000S13", "SELECT TOP 1 [UsuarioId], [UsuarioContactoId] FROM [UsuarioContacto] WITH (NOLOCK) ORDER BY [UsuarioContactoId] DESC ",true, true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, this,true, false )
           };
        }
     }

@@ -163,12 +163,12 @@ namespace GeneXus.Programs.seguridad {
 
       public override void cleanup( )
       {
-         // Committing here makes the insert durable. Connections are closed only when this
-         // instance created its own context.
-         context.CommitDataStores( "seguridad.icodigoconfirmacion",pr_default);
+         // The insert is committed and the connections closed only when this instance created
+         // its own context; a caller's context commits or rolls back with the caller's work.
          CloseOpenCursors();
          if ( IsMain )
          {
+            context.CommitDataStores( "seguridad.icodigoconfirmacion",pr_default);
             context.CloseConnections();
          }
          exitApplication();

@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using System.ServiceModel.Web;
 using GeneXus.Application;
 using GeneXus.Utils;
 using GeneXus.Cryptography;

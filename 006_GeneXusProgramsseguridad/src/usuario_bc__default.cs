@@ -181,5 +181,63 @@ namespace GeneXus.Programs.seguridad
        };
      }
    }
+
+    /// <summary>
+    /// Copies the current row into the buffers of the cursor, in SELECT order, as usuario_bc's
+    /// initialize lays them out. Cursors with the same SELECT share a case. Slot 6 returns the
+    /// UsuarioId the insert generated.
+    /// </summary>
+    public void getResults(int cursor, IFieldGetter rslt, Object[] buf)
+    {
+      switch (cursor)
+      {
+        case 0 :
+        case 1 :
+          ((short[]) buf[0])[0] = rslt.getShort(1);
+          ((string[]) buf[1])[0] = rslt.getVarchar(2);
+          ((string[]) buf[2])[0] = rslt.getVarchar(3);
+          ((string[]) buf[3])[0] = rslt.getVarchar(4);
+          ((string[]) buf[4])[0] = rslt.getVarchar(5);
+          ((string[]) buf[5])[0] = rslt.getVarchar(6);
+          ((string[]) buf[6])[0] = rslt.getVarchar(7);
+          ((DateTime[]) buf[7])[0] = rslt.getGXDateTime(8);
+          ((DateTime[]) buf[8])[0] = rslt.getGXDateTime(9);
+          ((DateTime[]) buf[9])[0] = rslt.getGXDateTime(10);
+          ((short[]) buf[10])[0] = rslt.getShort(11);
+          ((short[]) buf[11])[0] = rslt.getShort(12);
+          ((long[]) buf[12])[0] = rslt.getLong(13);
+          return;
+        case 2 :
+        case 9 :
+          ((string[]) buf[0])[0] = rslt.getVarchar(1);
+          return;
+        case 3 :
+        case 10 :
+          ((string[]) buf[0])[0] = rslt.getString(1, 3);
+          return;
+        case 4 :
+        case 15 :
+          ((short[]) buf[0])[0] = rslt.getShort(1);
+          ((string[]) buf[1])[0] = rslt.getVarchar(2);
+          ((string[]) buf[2])[0] = rslt.getVarchar(3);
+          ((string[]) buf[3])[0] = rslt.getVarchar(4);
+          ((string[]) buf[4])[0] = rslt.getVarchar(5);
+          ((string[]) buf[5])[0] = rslt.getVarchar(6);
+          ((string[]) buf[6])[0] = rslt.getVarchar(7);
+          ((DateTime[]) buf[7])[0] = rslt.getGXDateTime(8);
+          ((DateTime[]) buf[8])[0] = rslt.getGXDateTime(9);
+          ((DateTime[]) buf[9])[0] = rslt.getGXDateTime(10);
+          ((short[]) buf[10])[0] = rslt.getShort(11);
+          ((string[]) buf[11])[0] = rslt.getVarchar(12);
+          ((short[]) buf[12])[0] = rslt.getShort(13);
+          ((long[]) buf[13])[0] = rslt.getLong(14);
+          ((string[]) buf[14])[0] = rslt.getString(15, 3);
+          return;
+        case 5 :
+        case 6 :
+          ((short[]) buf[0])[0] = rslt.getShort(1);
+          return;
+      }
+    }
   }
 }

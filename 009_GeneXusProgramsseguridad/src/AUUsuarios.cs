@@ -12,7 +12,7 @@ using GeneXus.Data;
 using GeneXus.Data.NTier;
 using GeneXus.Procedure;
 using GeneXus.Utils;
-using GeneXus.Programs.security;
+using GeneXus.Programs.seguridad;
 namespace GeneXus.Programs.seguridad {
    public class auusuarios : GXProcedure
    {

@@ -12,6 +12,31 @@ namespace GeneXus.Programs.seguridad {
 	public partial class auditoria_bc__default : DataStoreHelperBase, IDataStoreHelper
 	{
 		/// <summary>
+		/// Copies the current row into the buffers auditoria_bc's initialize gives the cursor, in
+		/// SELECT order. Slot 6 returns the AuditoriaId the insert generated; the full-row reads
+		/// have no case because auditoria_bc does not open them.
+		/// </summary>
+		public void getResults( int cursor ,
+										IFieldGetter rslt ,
+										Object[] buf )
+		{
+			switch ( cursor )
+			{
+				case 2 :
+				case 9 :
+					((string[]) buf[0])[0] = rslt.getVarchar(1);
+					return;
+				case 3 :
+					((string[]) buf[0])[0] = rslt.getString(1, 3);
+					return;
+				case 5 :
+				case 6 :
+					((short[]) buf[0])[0] = rslt.getShort(1);
+					return;
+			}
+		}
+
+		/// <summary>
 		/// Binds parms to the 1-based placeholders of the statement chosen by cursor; each case
 		/// must match its statement's placeholder count and order exactly, and an unlisted cursor
 		/// binds nothing.
