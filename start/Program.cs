@@ -118,27 +118,27 @@ namespace Seguridad.Start
 
       static void Serve( Host host, HttpListenerContext c )
       {
-               HttpListenerRequest q = c.Request;
-               List<string> headers = new List<string>();
-               foreach ( string k in q.Headers.AllKeys )
-               {
-                  headers.Add(k);
-                  headers.Add(q.Headers[k]);
-               }
-               byte[] body = new BinaryReader(q.InputStream).ReadBytes((int)Math.Max(q.ContentLength64, 0));
-               string[] reply;
-               int status;
-               byte[] data = host.Process(q.HttpMethod, q.Url.AbsolutePath.TrimStart('/'), q.Url.Query.TrimStart('?'), headers.ToArray(), body, out status, out reply);
-               c.Response.StatusCode = status;
-               for ( int i = 0; i < reply.Length; i += 2 )
-               {
-                  if ( reply[i] != "Content-Length" )
-                  {
-                     c.Response.Headers.Add(reply[i], reply[i + 1]);
-                  }
-               }
-               c.Response.ContentLength64 = data.Length;
-               c.Response.OutputStream.Write(data, 0, data.Length);
+         HttpListenerRequest q = c.Request;
+         List<string> headers = new List<string>();
+         foreach ( string k in q.Headers.AllKeys )
+         {
+            headers.Add(k);
+            headers.Add(q.Headers[k]);
+         }
+         byte[] body = new BinaryReader(q.InputStream).ReadBytes((int)Math.Max(q.ContentLength64, 0));
+         string[] reply;
+         int status;
+         byte[] data = host.Process(q.HttpMethod, q.Url.AbsolutePath.TrimStart('/'), q.Url.Query.TrimStart('?'), headers.ToArray(), body, out status, out reply);
+         c.Response.StatusCode = status;
+         for ( int i = 0; i < reply.Length; i += 2 )
+         {
+            if ( reply[i] != "Content-Length" )
+            {
+               c.Response.Headers.Add(reply[i], reply[i + 1]);
+            }
+         }
+         c.Response.ContentLength64 = data.Length;
+         c.Response.OutputStream.Write(data, 0, data.Length);
       }
    }
 

@@ -23,7 +23,8 @@ namespace GeneXus.Utils
          return true;
       }
 
-      // Answers the call with an HTTP error carrying the message; nothing is thrown on.
+      // Answers the call with HTTP 500 and the message (the start program's reply formatter writes
+      // {"error":message}); nothing is thrown on.
       protected void WebException( Exception e )
       {
          OutgoingWebResponseContext response = WebOperationContext.Current.OutgoingResponse;
