@@ -34,6 +34,13 @@ namespace GeneXus.Application
       {
       }
 
+      static GxContext( )
+      {
+         SqliteFunction.RegisterFunction(typeof(SqlSubstring));
+         SqliteFunction.RegisterFunction(typeof(SqlSysDateTimeOffset));
+         SqliteFunction.RegisterFunction(typeof(SqlDay));
+      }
+
       public static string DatabasePath( )
       {
          return Environment.GetEnvironmentVariable("SEGURIDAD_DB") ?? "seguridad.db";
