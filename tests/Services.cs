@@ -23,7 +23,8 @@ namespace Seguridad.Tests
          {
             client.Encoding = Encoding.UTF8;
             client.Headers[HttpRequestHeader.ContentType] = "application/json";
-            return JObject.Parse(client.UploadString("http://127.0.0.1:" + Port + "/rest/seguridad/" + service + "/", json));
+            try { return JObject.Parse(client.UploadString("http://127.0.0.1:" + Port + "/rest/seguridad/" + service + "/", json)); }
+            catch ( WebException e ) { throw new Exception(new System.IO.StreamReader(e.Response.GetResponseStream()).ReadToEnd()); }
          }
       }
    }
