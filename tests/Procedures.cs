@@ -92,5 +92,29 @@ namespace Seguridad.Tests
          new evalidacodigoalta().execute("E02", "DDD", "EEE", "FFF", out valido);
          Assert.False(valido);
       }
+
+      [Fact]
+      public void UsuariosListsTheUsersWithTheirContactPhonesForAValidSessionOnly( )
+      {
+         UserWithSession(db, "t1", 1);
+         db.Scalar("INSERT INTO [UsuarioContacto] VALUES (1, 1, 5550000, 5550001, 4, 'Luis')");
+         SdtSDTSesion sesion = new SdtSDTSesion(null) { gxTpr_Mb_epr_cod = "E01", gxTpr_Usuarioid = 1, gxTpr_Sesiontoken = "t1" };
+         short estatus;
+         string mensajes;
+         GXBaseCollection<SdtSDT_Usuarios_SDT_UsuariosItem> list;
+         new acusuarios().execute(sesion, out estatus, out mensajes, out list);
+         Assert.Equal("Listado de usuarios consultado con éxito", mensajes);
+         Assert.Equal(0, estatus);
+         Assert.Single(list);
+         Assert.Equal("ana@example.com", list[0].gxTpr_Usuariousername);
+         Assert.Equal("E01", list[0].gxTpr_Mb_epr_cod);
+         Assert.Equal(5550000, list[0].gxTpr_Telefonocelular);
+         Assert.Equal(5550001, list[0].gxTpr_Telefonooficina);
+         sesion.gxTpr_Sesiontoken = "t2";
+         new acusuarios().execute(sesion, out estatus, out mensajes, out list);
+         Assert.Equal(1, estatus);
+         Assert.Equal("Sesion inválida.Token no encontrado.", mensajes);
+         Assert.Empty(list);
+      }
    }
 }
