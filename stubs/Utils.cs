@@ -224,11 +224,11 @@ namespace GeneXus.Encryption
          return BitConverter.ToString(key).Replace("-", "");
       }
 
-      /// <summary>The server's key: the setting SEGURIDAD_SERVER_KEY, else one made for this run.</summary>
+      /// <summary>The server's key, made once a run.</summary>
       public static string GetServerKey( )
       {
          if ( serverKey == null )
-            serverKey = Environment.GetEnvironmentVariable("SEGURIDAD_SERVER_KEY") ?? GetEncryptionKey();
+            serverKey = GetEncryptionKey();
          return serverKey;
       }
 
