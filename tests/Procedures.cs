@@ -110,6 +110,7 @@ namespace Seguridad.Tests
          Assert.Equal("E01", list[0].gxTpr_Mb_epr_cod);
          Assert.Equal(5550000, list[0].gxTpr_Telefonocelular);
          Assert.Equal(5550001, list[0].gxTpr_Telefonooficina);
+         Assert.Equal(1, db.Count("[Auditoria]", "[Accion] = 'Sesion válida Seguridad.ACUsuarios' AND [Username] = 'ana@example.com' AND [ModuloId] = 1"));
          sesion.gxTpr_Sesiontoken = "t2";
          new acusuarios().execute(sesion, out estatus, out mensajes, out list);
          Assert.Equal(1, estatus);

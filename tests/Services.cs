@@ -67,7 +67,7 @@ namespace Seguridad.Tests
          Assert.Equal(1, db.Count("[Usuario]", "[UsuarioNombre] = 'Ana Maria' AND [UsuarioApellidoPat] = 'Diaz' AND [UsuarioApellidoMat] = 'Ruiz' AND date([UsuarioFecha]) = date('now', 'localtime')"));
          Assert.Equal(1, db.Count("[UsuarioContacto]", "[TelefonoCelular] = 5551111 AND [TelefonoOficina] = 5552222 AND [Extension] = 33 AND [NombreJefeInmediato] = 'Eva'"));
          Assert.Equal(2L, db.Scalar("SELECT [PerfilId] FROM [UsuarioPerfil] WHERE [UsuarioPerfilId] = 4"));
-         Assert.Equal(1, db.Count("[Auditoria]", "[Accion] LIKE 'Sesion válida %UUsuarios' AND [Username] = 'ana@example.com' AND [Mb_Epr_cod] = 'E01' AND [ModuloId] = 1"));
+         Assert.Equal(1, db.Count("[Auditoria]", "[Accion] = 'Sesion válida Seguridad.AUUsuarios' AND [Username] = 'ana@example.com' AND [Mb_Epr_cod] = 'E01' AND [ModuloId] = 1"));
       }
 
       [Fact]
@@ -78,7 +78,7 @@ namespace Seguridad.Tests
          Assert.Equal(1, (int)r["Estatus"]);
          Assert.Equal("Sesion inválida.Token no encontrado.", (string)r["Mensajes"]);
          Assert.Equal("Ana", db.Scalar("SELECT [UsuarioNombre] FROM [Usuario]"));
-         Assert.Equal(1, db.Count("[Auditoria]", "[Accion] LIKE 'Sesion inválida.Token no encontrado. %'"));
+         Assert.Equal(1, db.Count("[Auditoria]", "[Accion] = 'Sesion inválida.Token no encontrado. Seguridad.AUUsuarios'"));
       }
 
       [Fact]
@@ -88,7 +88,7 @@ namespace Seguridad.Tests
          Assert.Equal("Usuario eliminado con éxito", (string)r["Mensajes"]);
          Assert.Equal(0, (int)r["Estatus"]);
          Assert.Equal(2L, db.Scalar("SELECT [EstatusUsuarioId] FROM [Usuario] WHERE [UsuarioId] = 1"));
-         Assert.Equal(1, db.Count("[Auditoria]", "[Accion] LIKE 'Sesion válida %ADUsuarios'"));
+         Assert.Equal(1, db.Count("[Auditoria]", "[Accion] = 'Sesion válida Seguridad.ADUsuarios' AND [Username] = 'ana@example.com' AND [ModuloId] = 1"));
          r = ServiceHost.Post("DUsuarios", "{" + Sesion + ",\"UsuarioUsername\":\"nadie@example.com\"}");
          Assert.Equal(1, (int)r["Estatus"]);
          Assert.StartsWith("Ocurrio un error al eliminar el usuario", (string)r["Mensajes"]);
@@ -104,6 +104,7 @@ namespace Seguridad.Tests
          Assert.Equal("Perfil eliminado.", (string)r["Mensajes"]);
          Assert.Equal(0, (int)r["Estatus"]);
          Assert.Equal(0, db.Count("[UsuarioPerfil]", "[UsuarioPerfilId] = 2"));
+         Assert.Equal(1, db.Count("[Auditoria]", "[Accion] = 'Sesion válida Seguridad.ADPermisos' AND [Mb_Epr_cod] = 'E01'"));
          r = ServiceHost.Post("DPermisos", "{" + Sesion + ",\"UsuarioId\":2,\"PerfilId\":2}");
          Assert.Equal(1, (int)r["Estatus"]);
          Assert.Equal("Error al eliminar, perfil no encontrado.", (string)r["Mensajes"]);
