@@ -46,10 +46,8 @@ namespace Seguridad.Tests
       }
 
       [Fact]
-      public void ContactoRolPerfilAndAuditoriaSaveAsTheirCallersUseThem( )
+      public void UsuarioContactoIsSavedThenLoadedAndUpdated( )
       {
-         db.Scalar("INSERT INTO [Perfil] VALUES (1, 'Consulta'), (2, 'Administrador')");
-         db.Scalar("INSERT INTO [UsuarioPerfil] VALUES (1, 1, 1)");
          NewUser(5, 2);
          GeneXus.Programs.SdtUsuarioContacto contacto = new GeneXus.Programs.SdtUsuarioContacto(context);
          contacto.gxTpr_Usuariocontactoid = 1;
@@ -62,6 +60,13 @@ namespace Seguridad.Tests
          contacto.gxTpr_Extension = 12;
          contacto.Update();
          Assert.True(contacto.Success());
+         context.CommitDataStores("test", null);
+         Assert.Equal(12L, db.Scalar("SELECT [Extension] FROM [UsuarioContacto] WHERE [UsuarioContactoId] = 1 AND [UsuarioId] = 1 AND [TelefonoCelular] = 5551234"));
+      }
+
+      [Fact]
+      public void RolIsSavedWithAGeneratedKey( )
+      {
          SdtRol rol = new SdtRol(context);
          rol.gxTpr_Mb_epr_cod = "E01";
          rol.gxTpr_Rolnombre = "Administrador";
@@ -69,22 +74,37 @@ namespace Seguridad.Tests
          rol.Save();
          Assert.True(rol.Success());
          Assert.Equal(3, rol.gxTpr_Rolid);
+         context.CommitDataStores("test", null);
+         Assert.Equal(1, db.Count("[Rol]", "[RolId] = 3 AND [RolNombre] = 'Administrador' AND [Mb_Epr_cod] = 'E01'"));
+      }
+
+      [Fact]
+      public void AuditoriaIsSavedWithAGeneratedKey( )
+      {
          SdtAuditoria auditoria = new SdtAuditoria(context);
          auditoria.gxTpr_Moduloid = 1;
          auditoria.gxTpr_Mb_epr_cod = "E01";
          auditoria.gxTpr_Username = "ana@example.com";
+         auditoria.gxTpr_Accion = "Sesion válida X";
          auditoria.gxTpr_Auditoriafechahora = DateTime.Now;
          auditoria.Save();
          Assert.True(auditoria.Success());
+         context.CommitDataStores("test", null);
+         Assert.Equal(1, db.Count("[Auditoria]", "[AuditoriaId] = 1 AND [Username] = 'ana@example.com' AND [Accion] = 'Sesion válida X'"));
+      }
+
+      [Fact]
+      public void UsuarioPerfilIsLoadedUpdatedAndDeleted( )
+      {
+         db.Scalar("INSERT INTO [Perfil] VALUES (1, 'Consulta'), (2, 'Administrador')");
+         db.Scalar("INSERT INTO [UsuarioPerfil] VALUES (1, 1, 1)");
+         NewUser(5, 2);
          SdtUsuarioPerfil perfil = new SdtUsuarioPerfil(context);
          perfil.Load(1);
          perfil.gxTpr_Perfilid = 2;
          perfil.Update();
          Assert.True(perfil.Success());
          context.CommitDataStores("test", null);
-         Assert.Equal(12L, db.Scalar("SELECT [Extension] FROM [UsuarioContacto] WHERE [UsuarioContactoId] = 1 AND [TelefonoCelular] = 5551234"));
-         Assert.Equal(1, db.Count("[Rol]", "[RolId] = 3 AND [RolNombre] = 'Administrador'"));
-         Assert.Equal(1, db.Count("[Auditoria]", "[Username] = 'ana@example.com'"));
          Assert.Equal(2L, db.Scalar("SELECT [PerfilId] FROM [UsuarioPerfil] WHERE [UsuarioPerfilId] = 1"));
          perfil = new SdtUsuarioPerfil(context);
          perfil.Load(1);
