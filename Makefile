@@ -1,7 +1,6 @@
 # make test: builds everything and runs every test. make start: starts the program.
 test:
-	dotnet build tests/Tests.csproj
-	dotnet msbuild tests/Tests.csproj -t:Test -nologo -v:m
+	dotnet msbuild tests/Tests.csproj -restore -t:Test -nologo -v:m
 
 start:
 	dotnet build start/Start.csproj
