@@ -47,7 +47,7 @@ namespace Seguridad.Start
       // Makes the SQLite database at path from db/schema.sql and db/data.sql.
       public static void CreateDatabase( string path )
       {
-         string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db");
+         string dir = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "db");
          using ( SqliteConnection con = new SqliteConnection("Data Source=" + path) )
          {
             con.Open();
@@ -80,7 +80,7 @@ namespace Seguridad.Start
       public static IDisposable StartWeb( int port )
       {
          // The web application's domain loads its assemblies from bin/ beside web.config.
-         string dir = AppDomain.CurrentDomain.BaseDirectory;
+         string dir = Path.GetDirectoryName(typeof(Program).Assembly.Location);
          Directory.CreateDirectory(Path.Combine(dir, "bin"));
          foreach ( string f in Directory.GetFiles(dir) )
          {
