@@ -41,7 +41,7 @@ namespace GeneXus.Application
          SqliteFunction.RegisterFunction(typeof(SqlDay));
       }
 
-      public static string DatabasePath( )
+      static string DatabasePath( )
       {
          return Environment.GetEnvironmentVariable("SEGURIDAD_DB") ?? "seguridad.db";
       }
@@ -170,19 +170,9 @@ namespace GeneXus.Application
 
       List<Item> items = new List<Item>();
 
-      public void addItem( string text )
-      {
-         addItem(text, "", 0, "");
-      }
-
       public void addItem( string text, int type, string att )
       {
          addItem(text, "", type, att);
-      }
-
-      public void addItem( string text, string id, int type )
-      {
-         addItem(text, id, type, "");
       }
 
       public void addItem( string text, string id, int type, string att )

@@ -12,7 +12,7 @@ using GeneXus.Data.NTier.ADO;
 
 namespace GeneXus.Data
 {
-   public enum GXType { Int16, Int32, Int64, Decimal, NChar, NVarChar, VarChar, Char, DateTime, Date, Boolean }
+   public enum GXType { Int16, Decimal, NChar, NVarChar, VarChar, DateTime }
 
    [Flags]
    public enum GxErrorMask { GX_NOMASK = 0, GX_MASKLOOPLOCK = 1 }

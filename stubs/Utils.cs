@@ -195,11 +195,6 @@ namespace GeneXus.Procedure
          return Crypto.Encrypt64(text, key);
       }
 
-      public string Decrypt64( string text, string key )
-      {
-         return Crypto.Decrypt64(text, key);
-      }
-
       /// <summary>The worker runs with the culture of the thread that queued it.</summary>
       public static WaitCallback PropagateCulture( WaitCallback callback )
       {
