@@ -8,6 +8,7 @@ INSERT INTO [VariablesSistema] ([VariablesSistemaId], [VariablesSistemaClave], [
 INSERT INTO [VariablesSistema] ([VariablesSistemaId], [VariablesSistemaClave], [VariablesSistemaValor]) VALUES (7, 'EmailUserName', '');
 INSERT INTO [VariablesSistema] ([VariablesSistemaId], [VariablesSistemaClave], [VariablesSistemaValor]) VALUES (8, 'EmailPassw', '');
 INSERT INTO [VariablesSistema] ([VariablesSistemaId], [VariablesSistemaClave], [VariablesSistemaValor]) VALUES (9, 'urlConfirma', 'http://127.0.0.1:8081/seguridad.usuario.aspx');
+INSERT INTO [VariablesSistema] ([VariablesSistemaId], [VariablesSistemaClave], [VariablesSistemaValor]) VALUES (10, 'EmailSecure', '0');
 
 -- Statuses the code sets by number: 2 when a user is deleted, 5 for a new user.
 INSERT INTO [EstatusUsuario] ([EstatusUsuarioId], [EstatusUsuarioNombre]) VALUES (2, 'Eliminado');

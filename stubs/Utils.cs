@@ -110,10 +110,10 @@ namespace GeneXus.Utils
          return DateTime.Today;
       }
 
-      /// <summary>The seconds from the first time to the second.</summary>
-      public static long TDiff( DateTime from, DateTime to )
+      /// <summary>The first time less the second, in seconds.</summary>
+      public static long TDiff( DateTime first, DateTime second )
       {
-         return (long)(to - from).TotalSeconds;
+         return (long)(first - second).TotalSeconds;
       }
 
       /// <summary>The date order of a format name (MDY 0, DMY 1, YMD 2); day first by default.</summary>

@@ -65,7 +65,10 @@ namespace Seguridad.Tests
          Assert.Equal("Password no debe tener caracteres iguales continuos.", (string)r["Mensajes"]);
          Assert.Equal(1, (int)r["estatus"]);
          Assert.Equal(0, db.Count("[Usuario]"));
-         Register("eva@example.com", "Abc1$xyz9");
+         r = Register("eva@example.com", "Abcd$xyz");
+         Assert.Equal(" El password debe tener al menos un número.", (string)r["Mensajes"]);
+         Assert.Equal(1, (int)r["estatus"]);
+         Assert.Equal(0, (int)Register("eva@example.com", "Abcd$xyz1")["estatus"]);
          r = Register("Eva@example.com", "Abc1$xyz9");
          Assert.Equal(1, (int)r["estatus"]);
          Assert.Equal("Ya existe el usuario.", (string)r["Mensajes"]);
@@ -74,10 +77,23 @@ namespace Seguridad.Tests
       [Fact]
       public void WithoutAnSmtpServerTheMailErrorIsAnsweredAndNoUserKept( )
       {
+         db.Scalar("UPDATE [VariablesSistema] SET [VariablesSistemaValor] = '1' WHERE [VariablesSistemaClave] = 'EmailSecure'");
+         Assert.Equal(1, (int)Register("ana@example.com", "Abc1$xyz9")["estatus"]);
+         Assert.Empty(smtp.ReceivedEmail);
          smtp.Stop();
          JObject r = Register("ana@example.com", "Abc1$xyz9");
          Assert.Equal(1, (int)r["estatus"]);
          Assert.NotEqual("", (string)r["Mensajes"]);
+         Assert.Equal(0, db.Count("[Usuario]") + db.Count("[CodigoConfirmacion]"));
+      }
+
+      [Fact]
+      public void AContactTheDatabaseRefusesKeepsNoUser( )
+      {
+         db.Scalar("CREATE TRIGGER [NoContact] BEFORE INSERT ON [UsuarioContacto] BEGIN SELECT RAISE(ABORT, 'refused'); END");
+         JObject r = Register("ana@example.com", "Abc1$xyz9");
+         Assert.Equal(1, (int)r["estatus"]);
+         Assert.StartsWith("Ocurrió un problema al intentar guardado los datos de contacto del usuario.", (string)r["Mensajes"]);
          Assert.Equal(0, db.Count("[Usuario]") + db.Count("[CodigoConfirmacion]"));
       }
    }

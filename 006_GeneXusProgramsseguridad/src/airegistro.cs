@@ -302,6 +302,10 @@ namespace GeneXus.Programs.seguridad {
                {
                   AV50EmailAuthent = (short)(NumberUtil.Val( A110VariablesSistemaValor, "."));
                }
+               if ( StringUtil.StrCmp(A108VariablesSistemaClave, context.GetMessage( "EmailSecure", "")) == 0 )
+               {
+                  AV71EmailSecure = (short)(NumberUtil.Val( A110VariablesSistemaValor, "."));
+               }
                pr_default.readNext(5);
             }
             pr_default.close(5);
@@ -396,6 +400,7 @@ namespace GeneXus.Programs.seguridad {
             AV55MensSMTP.Send(AV54Envio);
             if ( AV55MensSMTP.ErrCode != 0 )
             {
+               AV55MensSMTP.Logout();
                context.RollbackDataStores("seguridad.iregistro",pr_default);
                AV30mensaje = AV55MensSMTP.ErrDescription;
                AV29estatus = 1;
@@ -410,7 +415,6 @@ namespace GeneXus.Programs.seguridad {
                {
                   AV70Mensajes = context.GetMessage( "Usuario guardado correctamente, se envío un correo de confirmación para completar el registro." , "");
                   AV29estatus = 0;
-                  context.CommitDataStores("seguridad.iregistro",pr_default);
                }
                else
                {
@@ -473,11 +477,11 @@ namespace GeneXus.Programs.seguridad {
          AV87Cuenta = 0;
          AV21repite = 0;
          AV44revision = context.GetMessage( "posicion = ", "") + StringUtil.Str( (decimal)(AV19posicion), 4, 0) + context.GetMessage( " y repite = ", "") + StringUtil.Str( (decimal)(AV21repite), 4, 0) + context.GetMessage( " largo = ", "") + StringUtil.Str( (decimal)(AV14largo), 4, 0);
-         while ( (AV19posicion < AV14largo) && ( AV21repite == 0 ) )
+         while ( (AV19posicion <= AV14largo) && ( AV21repite == 0 ) )
          {
             AV20caracter = StringUtil.Substring( AV13Password, (int)(AV87Cuenta), 1);
             AV22caracternuevo = StringUtil.Substring( AV13Password, (int)(AV19posicion), 1);
-            if ( StringUtil.StrCmp(AV20caracter, AV22caracternuevo) == 0 )
+            if ( ( AV19posicion < AV14largo ) && ( StringUtil.StrCmp(AV20caracter, AV22caracternuevo) == 0 ) )
             {
                AV21repite = 1;
                AV29estatus = 1;
@@ -536,6 +540,7 @@ namespace GeneXus.Programs.seguridad {
                AV70Mensajes = AV70Mensajes + context.GetMessage( " El password debe tener al menos un símbolo." , "");
             }
             AV23passvalido = false;
+            AV29estatus = 1;
          }
       }
 
@@ -562,8 +567,9 @@ namespace GeneXus.Programs.seguridad {
          AV37HTML = AV37HTML + context.GetMessage( "\t\t\t\t<tr>", "");
          AV37HTML = AV37HTML + context.GetMessage( "\t\t\t\t\t<td>", "") + AV45men + "</td>";
          AV37HTML = AV37HTML + context.GetMessage( "\t\t\t\t</tr>", "");
+         AV37HTML = AV37HTML + context.GetMessage( "\t\t\t</table>", "");
          AV37HTML = AV37HTML + context.GetMessage( "\t\t</div>", "");
-         AV37HTML = AV37HTML + context.GetMessage( "\t<body>", "");
+         AV37HTML = AV37HTML + context.GetMessage( "\t</body>", "");
          AV37HTML = AV37HTML + "</html>";
       }
 

@@ -314,7 +314,6 @@ namespace GeneXus.Programs.seguridad {
          {
             AV55Mensajes = context.GetMessage( "Usuario actualizado correctamente", "");
             AV8Estatus = 0 ;
-            context.CommitDataStores("seguridad.uusuarios",pr_default);
          }
          else
          {
@@ -344,7 +343,6 @@ namespace GeneXus.Programs.seguridad {
          {
             AV55Mensajes = context.GetMessage( "Usuario actualizado correctamente", "");
             AV8Estatus = 0 ;
-            context.CommitDataStores("seguridad.uusuarios",pr_default);
          }
          else
          {

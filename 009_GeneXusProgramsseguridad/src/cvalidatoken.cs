@@ -213,12 +213,12 @@ namespace GeneXus.Programs.seguridad {
             // session is closed, is answered as invalid without checking time.
             if ( AV13tokenEstatus == 1 )
             {
-               // TDiff gives the elapsed seconds from login to the server's current time, and
+               // TDiff of the server's current time and the login gives the seconds elapsed, and
                // dividing by 60 turns that into minutes. The comparison is inclusive. For example,
                // with Tsesion = 30 and a login 1,500 seconds ago: 1500 / 60 = 25, and 30 >= 25, so
                // the token is valid. At exactly 1,800 seconds it is still valid, and at 1,801 it
                // has expired.
-               if ( AV14tsesion >= DateTimeUtil.TDiff(AV15SesionInicio, DateTimeUtil.ServerNow( context, pr_default)) / (double)(60) )
+               if ( AV14tsesion >= DateTimeUtil.TDiff(DateTimeUtil.ServerNow( context, pr_default), AV15SesionInicio) / (double)(60) )
                {
                   AV11mensaje = context.GetMessage( "Token Válido. ", "") ;
                   cleanup();
