@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Text;
 using Mono.Data.Sqlite;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
@@ -208,19 +207,7 @@ namespace GeneXus.Application
 
       public string ToJSonString( bool includeState )
       {
-         StringBuilder json = new StringBuilder("[");
-         foreach ( Item item in items )
-         {
-            if ( json.Length > 1 )
-               json.Append(",");
-            json.Append("{\"Id\":").Append(Quote(item.Id)).Append(",\"Type\":").Append(item.Type).Append(",\"Description\":").Append(Quote(item.Description)).Append("}");
-         }
-         return json.Append("]").ToString();
-      }
-
-      static string Quote( string text )
-      {
-         return "\"" + (text ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+         return Newtonsoft.Json.JsonConvert.SerializeObject(items);
       }
    }
 }

@@ -9,22 +9,12 @@ namespace GeneXus.Utils
    {
       IGxContext context { get; set; }
       void Save( );
-      bool Insert( );
       bool Update( );
-      bool InsertOrUpdate( );
-      void Check( );
-      void Load( );
       void LoadKey( Object[] obj );
       int Errors( );
       msglist GetMessages( );
       string GetMode( );
       void SetMode( string lMode );
-      void SetSDT( GxSilentTrnSdt sdt, short sdtToBc );
-      void ReloadFromSDT( );
-      void ForceCommitOnExit( );
-      void GetInsDefault( );
-      GxContentInfo GetContentInfo( );
-      bool Reindex( );
    }
 
    public class GxContentInfo

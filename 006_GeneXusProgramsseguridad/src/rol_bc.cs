@@ -106,31 +106,10 @@ namespace GeneXus.Programs.seguridad {
          context.GX_msglist = BackMsgLst;
       }
 
-      public bool Insert( )
-      {
-         SetMode("INS");
-         Save( ) ;
-         return (AnyError==0) ;
-      }
-
       public bool Update( )
       {
          Save( ) ;
          return (AnyError==0) ;
-      }
-
-      public bool InsertOrUpdate( )
-      {
-         Save( ) ;
-         return (AnyError==0) ;
-      }
-
-      public void Check( )
-      {
-      }
-
-      public void Load( )
-      {
       }
 
       public void LoadKey( Object[] obj )
@@ -181,29 +160,6 @@ namespace GeneXus.Programs.seguridad {
          {
             RowToVars13( bcRol) ;
          }
-      }
-
-      public void ReloadFromSDT( )
-      {
-         RowToVars13( bcRol) ;
-      }
-
-      public void ForceCommitOnExit( )
-      {
-      }
-
-      public void GetInsDefault( )
-      {
-      }
-
-      public GeneXus.Utils.GxContentInfo GetContentInfo( )
-      {
-         return null;
-      }
-
-      public bool Reindex( )
-      {
-         return true;
       }
 
       public override void webExecute( )

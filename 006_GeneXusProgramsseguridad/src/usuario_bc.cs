@@ -340,11 +340,6 @@ namespace GeneXus.Programs.seguridad {
          context.GX_msglist = BackMsgLst;
       }
 
-      public void Load( )
-      {
-         LoadKey(new Object[] {bcseguridad_Usuario.gxTpr_Usuarioid});
-      }
-
       /// <summary>
       /// INS inserts with a new key. Otherwise the row must exist under the key it was read with;
       /// a missing row or a changed key fails. No caller deletes a user through this component,
@@ -395,13 +390,6 @@ namespace GeneXus.Programs.seguridad {
          context.GX_msglist = BackMsgLst;
       }
 
-      public bool Insert( )
-      {
-         SetMode("INS");
-         Save( ) ;
-         return (AnyError==0) ;
-      }
-
       /// <summary>
       /// Outside UPD mode, the stored row is loaded into a new SDT, only the dirty fields from this
       /// SDT are applied, and that SDT is saved. Its messages, error state and mode are then
@@ -447,17 +435,6 @@ namespace GeneXus.Programs.seguridad {
          VarsToRow15( bcseguridad_Usuario) ;
          context.GX_msglist = BackMsgLst;
          return (AnyError==0) ;
-      }
-
-      // No caller reaches these two.
-      public bool InsertOrUpdate( )
-      {
-         throw new NotSupportedException( "usuario_bc.InsertOrUpdate" );
-      }
-
-      public void Check( )
-      {
-         throw new NotSupportedException( "usuario_bc.Check" );
       }
 
       /// <summary>
@@ -517,32 +494,6 @@ namespace GeneXus.Programs.seguridad {
                bcseguridad_Usuario.gxTpr_Mode = "INS";
             }
          }
-      }
-
-      public void ReloadFromSDT( )
-      {
-         RowToVars15( bcseguridad_Usuario) ;
-      }
-
-      public void ForceCommitOnExit( )
-      {
-      }
-
-      public void GetInsDefault( )
-      {
-         InitializeNonKey0F15( ) ;
-         SetMode("INS");
-         VarsToRow15( bcseguridad_Usuario) ;
-      }
-
-      public GeneXus.Utils.GxContentInfo GetContentInfo( )
-      {
-         return null;
-      }
-
-      public bool Reindex( )
-      {
-         return true;
       }
 
       /// <summary>

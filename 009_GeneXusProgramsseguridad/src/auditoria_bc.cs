@@ -142,32 +142,10 @@ namespace GeneXus.Programs.seguridad {
          context.GX_msglist = BackMsgLst;
       }
 
-      public bool Insert( )
-      {
-         SetMode("INS");
-         Save( ) ;
-         return (AnyError==0) ;
-      }
-
       // No caller reaches these: audit rows are only inserted.
       public bool Update( )
       {
          throw new NotSupportedException( "auditoria_bc.Update" );
-      }
-
-      public bool InsertOrUpdate( )
-      {
-         throw new NotSupportedException( "auditoria_bc.InsertOrUpdate" );
-      }
-
-      public void Check( )
-      {
-         throw new NotSupportedException( "auditoria_bc.Check" );
-      }
-
-      public void Load( )
-      {
-         throw new NotSupportedException( "auditoria_bc.Load" );
       }
 
       public void LoadKey( Object[] obj )
@@ -232,30 +210,6 @@ namespace GeneXus.Programs.seguridad {
                bcseguridad_Auditoria.gxTpr_Mode = "INS";
             }
          }
-      }
-
-      public void ReloadFromSDT( )
-      {
-         RowToVars30( bcseguridad_Auditoria) ;
-      }
-
-      public void ForceCommitOnExit( )
-      {
-      }
-
-      public void GetInsDefault( )
-      {
-         throw new NotSupportedException( "auditoria_bc.GetInsDefault" );
-      }
-
-      public GeneXus.Utils.GxContentInfo GetContentInfo( )
-      {
-         return null;
-      }
-
-      public bool Reindex( )
-      {
-         return true;
       }
 
       /// <summary>

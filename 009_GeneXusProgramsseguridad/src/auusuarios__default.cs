@@ -6,282 +6,58 @@ using GeneXus.Data.NTier.ADO;
 namespace GeneXus.Programs.seguridad {
    public class auusuarios__spmodelo : DataStoreHelperBase, IDataStoreHelper
    {
-      public ICursor[] getCursors( )
-      {
-         cursorDefinitions();
-         return new Cursor[0] ;
-      }
-
-      private static CursorDef[] def;
-      private void cursorDefinitions( )
-      {
-         if ( def == null )
-         {
-            def = new CursorDef[] {
-            };
-         }
-      }
-
-      public void getResults( int cursor ,
-                              IFieldGetter rslt ,
-                              Object[] buf )
-      {
-         switch ( cursor )
-         {
-         }
-      }
-
-      public void setParameters( int cursor ,
-                                 IFieldSetter stmt ,
-                                 Object[] parms )
-      {
-      }
-
       public string getDataStoreName( )
       {
          return "SPMODELO";
       }
-
    }
 
    public class auusuarios__test : DataStoreHelperBase, IDataStoreHelper
    {
-      public ICursor[] getCursors( )
-      {
-         cursorDefinitions();
-         return new Cursor[0] ;
-      }
-
-      private static CursorDef[] def;
-      private void cursorDefinitions( )
-      {
-         if ( def == null )
-         {
-            def = new CursorDef[] {
-            };
-         }
-      }
-
-      public void getResults( int cursor ,
-                              IFieldGetter rslt ,
-                              Object[] buf )
-      {
-         switch ( cursor )
-         {
-         }
-      }
-
-      public void setParameters( int cursor ,
-                                 IFieldSetter stmt ,
-                                 Object[] parms )
-      {
-      }
-
       public string getDataStoreName( )
       {
          return "TEST";
       }
-
    }
 
    public class auusuarios__bovedafiscal : DataStoreHelperBase, IDataStoreHelper
    {
-      public ICursor[] getCursors( )
-      {
-         cursorDefinitions();
-         return new Cursor[0] ;
-      }
-
-      private static CursorDef[] def;
-      private void cursorDefinitions( )
-      {
-         if ( def == null )
-         {
-            def = new CursorDef[] {
-            };
-         }
-      }
-
-      public void getResults( int cursor ,
-                              IFieldGetter rslt ,
-                              Object[] buf )
-      {
-         switch ( cursor )
-         {
-         }
-      }
-
-      public void setParameters( int cursor ,
-                                 IFieldSetter stmt ,
-                                 Object[] parms )
-      {
-      }
-
       public string getDataStoreName( )
       {
          return "BOVEDAFISCAL";
       }
-
    }
 
    public class auusuarios__datastore3 : DataStoreHelperBase, IDataStoreHelper
    {
-      public ICursor[] getCursors( )
-      {
-         cursorDefinitions();
-         return new Cursor[0] ;
-      }
-
-      private static CursorDef[] def;
-      private void cursorDefinitions( )
-      {
-         if ( def == null )
-         {
-            def = new CursorDef[] {
-            };
-         }
-      }
-
-      public void getResults( int cursor ,
-                              IFieldGetter rslt ,
-                              Object[] buf )
-      {
-         switch ( cursor )
-         {
-         }
-      }
-
-      public void setParameters( int cursor ,
-                                 IFieldSetter stmt ,
-                                 Object[] parms )
-      {
-      }
-
       public string getDataStoreName( )
       {
          return "DATASTORE3";
       }
-
    }
 
    public class auusuarios__datastore2 : DataStoreHelperBase, IDataStoreHelper
    {
-      public ICursor[] getCursors( )
-      {
-         cursorDefinitions();
-         return new Cursor[0] ;
-      }
-
-      private static CursorDef[] def;
-      private void cursorDefinitions( )
-      {
-         if ( def == null )
-         {
-            def = new CursorDef[] {
-            };
-         }
-      }
-
-      public void getResults( int cursor ,
-                              IFieldGetter rslt ,
-                              Object[] buf )
-      {
-         switch ( cursor )
-         {
-         }
-      }
-
-      public void setParameters( int cursor ,
-                                 IFieldSetter stmt ,
-                                 Object[] parms )
-      {
-      }
-
       public string getDataStoreName( )
       {
          return "DATASTORE2";
       }
-
    }
 
    public class auusuarios__azurebovedaf : DataStoreHelperBase, IDataStoreHelper
    {
-      public ICursor[] getCursors( )
-      {
-         cursorDefinitions();
-         return new Cursor[0] ;
-      }
-
-      private static CursorDef[] def;
-      private void cursorDefinitions( )
-      {
-         if ( def == null )
-         {
-            def = new CursorDef[] {
-            };
-         }
-      }
-
-      public void getResults( int cursor ,
-                              IFieldGetter rslt ,
-                              Object[] buf )
-      {
-         switch ( cursor )
-         {
-         }
-      }
-
-      public void setParameters( int cursor ,
-                                 IFieldSetter stmt ,
-                                 Object[] parms )
-      {
-      }
-
       public string getDataStoreName( )
       {
          return "AZUREBOVEDAF";
       }
-
    }
 
    public class auusuarios__datosexternos : DataStoreHelperBase, IDataStoreHelper
    {
-      public ICursor[] getCursors( )
-      {
-         cursorDefinitions();
-         return new Cursor[0] ;
-      }
-
-      private static CursorDef[] def;
-      private void cursorDefinitions( )
-      {
-         if ( def == null )
-         {
-            def = new CursorDef[] {
-            };
-         }
-      }
-
-      public void getResults( int cursor ,
-                              IFieldGetter rslt ,
-                              Object[] buf )
-      {
-         switch ( cursor )
-         {
-         }
-      }
-
-      public void setParameters( int cursor ,
-                                 IFieldSetter stmt ,
-                                 Object[] parms )
-      {
-      }
-
       public string getDataStoreName( )
       {
          return "DATOSEXTERNOS";
       }
-
    }
 
    public class auusuarios__default : DataStoreHelperBase, IDataStoreHelper

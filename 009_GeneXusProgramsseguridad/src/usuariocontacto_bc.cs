@@ -261,11 +261,6 @@ namespace GeneXus.Programs.seguridad {
          context.GX_msglist = BackMsgLst;
       }
 
-      public void Load( )
-      {
-         LoadKey(new Object[] {bcUsuarioContacto.gxTpr_Usuariocontactoid});
-      }
-
       /// <summary>
       /// INS inserts; otherwise the loaded row must still exist under its Z key, and is updated.
       /// </summary>
@@ -352,23 +347,6 @@ namespace GeneXus.Programs.seguridad {
          return (AnyError==0) ;
       }
 
-      public bool Insert( )
-      {
-         SetMode("INS");
-         Save( ) ;
-         return (AnyError==0) ;
-      }
-
-      public bool InsertOrUpdate( )
-      {
-         Save( ) ;
-         return (AnyError==0) ;
-      }
-
-      public void Check( )
-      {
-      }
-
       public int Errors( )
       {
          if ( AnyError == 0 )
@@ -413,29 +391,6 @@ namespace GeneXus.Programs.seguridad {
          {
             RowToVars44( bcUsuarioContacto) ;
          }
-      }
-
-      public void ReloadFromSDT( )
-      {
-         RowToVars44( bcUsuarioContacto) ;
-      }
-
-      public void ForceCommitOnExit( )
-      {
-      }
-
-      public void GetInsDefault( )
-      {
-      }
-
-      public GeneXus.Utils.GxContentInfo GetContentInfo( )
-      {
-         return null;
-      }
-
-      public bool Reindex( )
-      {
-         return true;
       }
 
       public override void webExecute( )

@@ -232,11 +232,6 @@ namespace GeneXus.Programs.seguridad {
          context.GX_msglist = BackMsgLst;
       }
 
-      public void Load( )
-      {
-         LoadKey(new Object[] {bcUsuarioPerfil.gxTpr_Usuarioperfilid});
-      }
-
       /// <summary>
       /// The loaded row must still exist under its Z key: DLT deletes it, other modes update it.
       /// A row that was never loaded (INS) is refused, as there is no insert.
@@ -323,23 +318,6 @@ namespace GeneXus.Programs.seguridad {
          return (AnyError==0) ;
       }
 
-      public bool Insert( )
-      {
-         SetMode("INS");
-         Save( ) ;
-         return (AnyError==0) ;
-      }
-
-      public bool InsertOrUpdate( )
-      {
-         Save( ) ;
-         return (AnyError==0) ;
-      }
-
-      public void Check( )
-      {
-      }
-
       public int Errors( )
       {
          if ( AnyError == 0 )
@@ -384,29 +362,6 @@ namespace GeneXus.Programs.seguridad {
          {
             RowToVars16( bcUsuarioPerfil) ;
          }
-      }
-
-      public void ReloadFromSDT( )
-      {
-         RowToVars16( bcUsuarioPerfil) ;
-      }
-
-      public void ForceCommitOnExit( )
-      {
-      }
-
-      public void GetInsDefault( )
-      {
-      }
-
-      public GeneXus.Utils.GxContentInfo GetContentInfo( )
-      {
-         return null;
-      }
-
-      public bool Reindex( )
-      {
-         return true;
       }
 
       public override void webExecute( )
