@@ -5,7 +5,7 @@ using GeneXus.Data.NTier.ADO;
 namespace GeneXus.Programs.seguridad
 {
    /// <summary>
-   /// Statements of the Usuario form; slot i runs T000F(i+2), in the order usuario.2.cs's
+   /// Statements of the Usuario form; slot i runs T000F(i+2), in the order usuario.initialize.cs's
    /// initialize gives the buffers. The company code comes from Rol through Usuario.RolId.
    /// </summary>
    public class usuario__default : DataStoreHelperBase, IDataStoreHelper
