@@ -45,64 +45,64 @@ namespace GeneXus.Programs.seguridad {
 											IFieldSetter stmt ,
 											Object[] parms )
 		{
-			bool brkC = false;
+			bool sIsNull = false;
 			switch ( cursor )
 			{
 				case 0 :
-					stmt.SetParameter(1, (short)(((short)parms[0])));
+					stmt.SetParameter(1, (short)parms[0]);
 					return;
 				case 1 :
-					stmt.SetParameter(1, (short)(((short)parms[0])));
+					stmt.SetParameter(1, (short)parms[0]);
 					return;
 				case 2 :
-					stmt.SetParameter(1, (short)(((short)parms[0])));
+					stmt.SetParameter(1, (short)parms[0]);
 					return;
 				case 3 :
-					stmt.SetParameter(1, (String)(((String)parms[0])));
+					stmt.SetParameter(1, (String)parms[0]);
 					return;
 				case 4 :
-					stmt.SetParameter(1, (short)(((short)parms[0])));
+					stmt.SetParameter(1, (short)parms[0]);
 					return;
 				case 5 :
-					stmt.SetParameter(1, (short)(((short)parms[0])));
+					stmt.SetParameter(1, (short)parms[0]);
 					return;
 				case 6 :
 					// Each nullable field arrives as a flag followed by its value; a true flag
 					// means the field is unset, so a database null is written and the following
 					// value slot is ignored.
-					brkC = !( (bool)(((bool)parms[0])) );
-					if ( ! brkC )
+					sIsNull = (bool)parms[0];
+					if ( sIsNull )
 					{
 						stmt.setNull( 1 ,  System.Data.SqlDbType.NVarChar);
 					}
 					else
 					{
-						stmt.SetParameter(1, (String)(((String)parms[1])));
+						stmt.SetParameter(1, (String)parms[1]);
 					}
 					// The second text and the timestamp are always bound, so those slots can never
 					// be null for this statement.
-					stmt.SetParameter(2, (String)(((String)parms[2])));
-					stmt.SetParameterDatetime(3, (DateTime)(((DateTime)parms[3])));
-					brkC = !( (bool)(((bool)parms[4])) );
-					if ( ! brkC )
+					stmt.SetParameter(2, (String)parms[2]);
+					stmt.SetParameterDatetime(3, (DateTime)parms[3]);
+					sIsNull = (bool)parms[4];
+					if ( sIsNull )
 					{
 						stmt.setNull( 4 ,  System.Data.SqlDbType.NVarChar);
 					}
 					else
 					{
-						stmt.SetParameter(4, (String)(((String)parms[5])));
+						stmt.SetParameter(4, (String)parms[5]);
 					}
-					brkC = !( (bool)(((bool)parms[6])) );
-					if ( ! brkC )
+					sIsNull = (bool)parms[6];
+					if ( sIsNull )
 					{
 						stmt.setNull( 5 ,  System.Data.SqlDbType.NVarChar);
 					}
 					else
 					{
-						stmt.SetParameter(5, (String)(((String)parms[7])));
+						stmt.SetParameter(5, (String)parms[7]);
 					}
-					brkC = !( (bool)(((bool)parms[8])) );
-					if ( ! brkC )
+					sIsNull = (bool)parms[8];
+					if ( sIsNull )
 					{
 						// The null must carry SmallInt to match the short bound in the other
 						// branch, or the provider may infer a different parameter type.
@@ -110,65 +110,65 @@ namespace GeneXus.Programs.seguridad {
 					}
 					else
 					{
-						stmt.SetParameter(6, (short)(((short)parms[9])));
+						stmt.SetParameter(6, (short)parms[9]);
 					}
-					stmt.SetParameter(7, (short)(((short)parms[10])));
-					stmt.SetParameter(8, (String)(((String)parms[11])));
+					stmt.SetParameter(7, (short)parms[10]);
+					stmt.SetParameter(8, (String)parms[11]);
 					return;
 				// Same layout as cursor 6 plus a ninth short in parms[12], so parms needs 13
 				// entries here instead of 12.
 				case 7 :
-					brkC = !( (bool)(((bool)parms[0])) );
-					if ( ! brkC )
+					sIsNull = (bool)parms[0];
+					if ( sIsNull )
 					{
 						stmt.setNull( 1 ,  System.Data.SqlDbType.NVarChar);
 					}
 					else
 					{
-						stmt.SetParameter(1, (String)(((String)parms[1])));
+						stmt.SetParameter(1, (String)parms[1]);
 					}
-					stmt.SetParameter(2, (String)(((String)parms[2])));
-					stmt.SetParameterDatetime(3, (DateTime)(((DateTime)parms[3])));
-					brkC = !( (bool)(((bool)parms[4])) );
-					if ( ! brkC )
+					stmt.SetParameter(2, (String)parms[2]);
+					stmt.SetParameterDatetime(3, (DateTime)parms[3]);
+					sIsNull = (bool)parms[4];
+					if ( sIsNull )
 					{
 						stmt.setNull( 4 ,  System.Data.SqlDbType.NVarChar);
 					}
 					else
 					{
-						stmt.SetParameter(4, (String)(((String)parms[5])));
+						stmt.SetParameter(4, (String)parms[5]);
 					}
-					brkC = !( (bool)(((bool)parms[6])) );
-					if ( ! brkC )
+					sIsNull = (bool)parms[6];
+					if ( sIsNull )
 					{
 						stmt.setNull( 5 ,  System.Data.SqlDbType.NVarChar);
 					}
 					else
 					{
-						stmt.SetParameter(5, (String)(((String)parms[7])));
+						stmt.SetParameter(5, (String)parms[7]);
 					}
-					brkC = !( (bool)(((bool)parms[8])) );
-					if ( ! brkC )
+					sIsNull = (bool)parms[8];
+					if ( sIsNull )
 					{
 						stmt.setNull( 6 ,  System.Data.SqlDbType.SmallInt);
 					}
 					else
 					{
-						stmt.SetParameter(6, (short)(((short)parms[9])));
+						stmt.SetParameter(6, (short)parms[9]);
 					}
-					stmt.SetParameter(7, (short)(((short)parms[10])));
-					stmt.SetParameter(8, (String)(((String)parms[11])));
+					stmt.SetParameter(7, (short)parms[10]);
+					stmt.SetParameter(8, (String)parms[11]);
 					// The extra short comes last, after all eight field values.
-					stmt.SetParameter(9, (short)(((short)parms[12])));
+					stmt.SetParameter(9, (short)parms[12]);
 					return;
 				case 8 :
-					stmt.SetParameter(1, (short)(((short)parms[0])));
+					stmt.SetParameter(1, (short)parms[0]);
 					return;
 				case 9 :
-					stmt.SetParameter(1, (short)(((short)parms[0])));
+					stmt.SetParameter(1, (short)parms[0]);
 					return;
 				case 10 :
-					stmt.SetParameter(1, (short)(((short)parms[0])));
+					stmt.SetParameter(1, (short)parms[0]);
 					return;
 			}
 		}

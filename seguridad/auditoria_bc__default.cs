@@ -21,19 +21,19 @@ namespace GeneXus.Programs.seguridad
 			// The array index is the cursor number the caller passes in, so positions must stay
 			// aligned with the order of def: 0-6 and 9-10 return rows, 7 and 8 are the UPDATE and
 			// DELETE.
-			GeneXus.Data.NTier.ADO.Cursor[] aos = new GeneXus.Data.NTier.ADO.Cursor[11];
-			aos[0] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[0]);
-			aos[1] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[1]);
-			aos[2] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[2]);
-			aos[3] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[3]);
-			aos[4] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[4]);
-			aos[5] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[5]);
-			aos[6] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[6]);
-			aos[7] = new GeneXus.Data.NTier.ADO.UpdateCursor(def[7]);
-			aos[8] = new GeneXus.Data.NTier.ADO.UpdateCursor(def[8]);
-			aos[9] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[9]);
-			aos[10] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[10]);
-			return aos;
+			GeneXus.Data.NTier.ADO.Cursor[] cursors = new GeneXus.Data.NTier.ADO.Cursor[11];
+			cursors[0] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[0]);
+			cursors[1] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[1]);
+			cursors[2] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[2]);
+			cursors[3] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[3]);
+			cursors[4] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[4]);
+			cursors[5] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[5]);
+			cursors[6] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[6]);
+			cursors[7] = new GeneXus.Data.NTier.ADO.UpdateCursor(def[7]);
+			cursors[8] = new GeneXus.Data.NTier.ADO.UpdateCursor(def[8]);
+			cursors[9] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[9]);
+			cursors[10] = new GeneXus.Data.NTier.ADO.ForEachCursor(def[10]);
+			return cursors;
 		}
 
 		private void cursorDefinitions()

@@ -40,13 +40,11 @@ namespace GeneXus.Programs.seguridad {
             auusuarios worker = new auusuarios(context);
             worker.IsMain = RunAsMain ;
             SdtSDTSesion gxSDTSesion_aux = SDTSesion.sdt;
-            long gxTv_SdtEditCliente_Telefonocelular_aux = 0;
             // Phone numbers arrive as text and are parsed with "." as the decimal separator; the
             // cast to long drops any fractional part, so "5551234.9" becomes 5551234.
-            gxTv_SdtEditCliente_Telefonocelular_aux = (long)(NumberUtil.Val( TelefonoCelular, "."));
-            long gxTv_SdtEditCliente_Telefonooficina_aux = 0;
-            gxTv_SdtEditCliente_Telefonooficina_aux = (long)(NumberUtil.Val( TelefonoOficina, "."));
-            worker.execute(gxSDTSesion_aux, Username, UsuarioNombre, UsuarioApellidoMat, UsuarioApellidoPat, gxTv_SdtEditCliente_Telefonocelular_aux, gxTv_SdtEditCliente_Telefonooficina_aux, Extension, NombreJefeInmediato, UsuarioPerfilId, PerfilId, out Estatus, out Mensajes );
+            long gxTelefonoCelular_aux = (long)(NumberUtil.Val( TelefonoCelular, "."));
+            long gxTelefonoOficina_aux = (long)(NumberUtil.Val( TelefonoOficina, "."));
+            worker.execute(gxSDTSesion_aux, Username, UsuarioNombre, UsuarioApellidoMat, UsuarioApellidoPat, gxTelefonoCelular_aux, gxTelefonoOficina_aux, Extension, NombreJefeInmediato, UsuarioPerfilId, PerfilId, out Estatus, out Mensajes );
             worker.cleanup( );
          }
          catch ( Exception e )

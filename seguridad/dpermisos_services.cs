@@ -33,8 +33,8 @@ namespace GeneXus.Programs.seguridad {
             }
             adpermisos worker = new adpermisos(context);
             worker.IsMain = RunAsMain;
-            SdtSDTSesion sessdtSDTSesion = SDTSesion.sdt;
-            worker.execute(sessdtSDTSesion, UsuarioId, PerfilId, out Estatus, out Mensajes );
+            SdtSDTSesion sdt = SDTSesion.sdt;
+            worker.execute(sdt, UsuarioId, PerfilId, out Estatus, out Mensajes );
             worker.cleanup();
          }
          catch ( Exception e )

@@ -55,15 +55,11 @@ namespace GeneXus.Programs.seguridad {
 				airegistro obj;
 				obj = new airegistro(context );
 				obj.IsMain = RunAsMain;
-				long Isnn_0;
-				Isnn_0 = 0 ;
 				// Phone numbers arrive as text and are parsed with "." as the decimal separator,
 				// then truncated to long, so "5512345678.9" becomes 5512345678.
-				Isnn_0 = (long)(NumberUtil.Val( TelefonoCelular, ".")) ;
-				long Isnn_1;
-				Isnn_1 = 0 ;
-				Isnn_1 = (long)(NumberUtil.Val( TelefonoOficina, ".")) ;
-				obj.execute( Codigocliente1,  Codigocliente2,  Codigocliente3,  Username,  Password,  UsuarioNombre,  UsuarioApellidoMat,  UsuarioApellidoPat,  Isnn_0,  Isnn_1,  Extension,  NombreJefeInmediato, out  estatus, out  Mensajes) ;
+				long gxTelefonoCelular_aux = (long)(NumberUtil.Val( TelefonoCelular, ".")) ;
+				long gxTelefonoOficina_aux = (long)(NumberUtil.Val( TelefonoOficina, ".")) ;
+				obj.execute( Codigocliente1,  Codigocliente2,  Codigocliente3,  Username,  Password,  UsuarioNombre,  UsuarioApellidoMat,  UsuarioApellidoPat,  gxTelefonoCelular_aux,  gxTelefonoOficina_aux,  Extension,  NombreJefeInmediato, out  estatus, out  Mensajes) ;
 				obj.cleanup( );
 			}
 			catch ( Exception e )

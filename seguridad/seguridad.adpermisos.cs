@@ -199,11 +199,11 @@ namespace GeneXus.Programs.seguridad {
                AV16UsuarioPerfilId = A16UsuarioPerfilId;
                // Each matching row is loaded by its own key and deleted through the business
                // component, so its validation and rules run instead of a direct SQL delete.
-               AV15UsuarioPErfil.Load(AV16UsuarioPerfilId);
-               AV15UsuarioPErfil.Delete();
+               AV15UsuarioPerfil.Load(AV16UsuarioPerfilId);
+               AV15UsuarioPerfil.Delete();
                // Commit or rollback happens per row. With several rows, earlier committed deletes
                // stay, and the status and message returned reflect only the last row processed.
-               if ( AV15UsuarioPErfil.Success() )
+               if ( AV15UsuarioPerfil.Success() )
                {
                   context.CommitDataStores("seguridad.dpermisos",pr_default);
                   AV12Estatus = 0;
@@ -215,7 +215,7 @@ namespace GeneXus.Programs.seguridad {
                   AV12Estatus = 1;
                   // The business component's messages are serialised to JSON and appended, so the
                   // caller receives the detailed reason as well as status 1.
-                  AV13Mensajes = context.GetMessage( "Error: ", "") + AV15UsuarioPErfil.GetMessages().ToJSonString(false);
+                  AV13Mensajes = context.GetMessage( "Error: ", "") + AV15UsuarioPerfil.GetMessages().ToJSonString(false);
                }
                pr_default.readNext(1);
             }
@@ -295,7 +295,7 @@ namespace GeneXus.Programs.seguridad {
          P00523_A8PerfilId = new short[1] ;
          P00523_A15UsuarioId = new short[1] ;
          P00523_A16UsuarioPerfilId = new short[1] ;
-         AV15UsuarioPErfil = new SdtUsuarioPerfil(context);
+         AV15UsuarioPerfil = new SdtUsuarioPerfil(context);
          AV23Pgmname = "";
          pr_spmodelo = new DataStoreProvider(context, new adpermisos__spmodelo(), new Object[][] {});
          pr_test = new DataStoreProvider(context, new adpermisos__test(), new Object[][] {});
@@ -366,7 +366,7 @@ namespace GeneXus.Programs.seguridad {
       private IDataStoreProvider pr_datosexternos ;
       private GxHttpResponse AV8HttpResponse ;
       private SdtSDTSesion AV9SDTSesion ;
-      private SdtUsuarioPerfil AV15UsuarioPErfil ;
+      private SdtUsuarioPerfil AV15UsuarioPerfil ;
    }
 
    /// <summary>

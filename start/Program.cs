@@ -39,9 +39,9 @@ namespace Seguridad.Start
          }
       }
 
-      static string Setting( string name, string value )
+      static string Setting( string name, string defaultValue )
       {
-         return Environment.GetEnvironmentVariable(name) ?? value;
+         return Environment.GetEnvironmentVariable(name) ?? defaultValue;
       }
 
       // Makes the SQLite database at path from db/schema.sql and db/data.sql.
@@ -106,7 +106,7 @@ namespace Seguridad.Start
                catch ( Exception e )
                {
                   Console.Error.WriteLine(e);
-                  c.Response.StatusCode = 500;
+                  c.Response.StatusCode = (int)HttpStatusCode.InternalServerError;
                }
                c.Response.Close();
             }
@@ -126,15 +126,15 @@ namespace Seguridad.Start
             headers.Add(q.Headers[k]);
          }
          byte[] body = new BinaryReader(q.InputStream).ReadBytes((int)Math.Max(q.ContentLength64, 0));
-         string[] reply;
+         string[] replyHeaders;
          int status;
-         byte[] data = host.Process(q.HttpMethod, q.Url.AbsolutePath.TrimStart('/'), q.Url.Query.TrimStart('?'), headers.ToArray(), body, out status, out reply);
+         byte[] data = host.Process(q.HttpMethod, q.Url.AbsolutePath.TrimStart('/'), q.Url.Query.TrimStart('?'), headers.ToArray(), body, out status, out replyHeaders);
          c.Response.StatusCode = status;
-         for ( int i = 0; i < reply.Length; i += 2 )
+         for ( int i = 0; i < replyHeaders.Length; i += 2 )
          {
-            if ( reply[i] != "Content-Length" )
+            if ( replyHeaders[i] != "Content-Length" )
             {
-               c.Response.Headers.Add(reply[i], reply[i + 1]);
+               c.Response.Headers.Add(replyHeaders[i], replyHeaders[i + 1]);
             }
          }
          c.Response.ContentLength64 = data.Length;
@@ -159,13 +159,13 @@ namespace Seguridad.Start
          return null;
       }
 
-      public byte[] Process( string verb, string page, string query, string[] headers, byte[] body, out int status, out string[] reply )
+      public byte[] Process( string verb, string page, string query, string[] headers, byte[] body, out int status, out string[] replyHeaders )
       {
          Worker w = new Worker(verb, page, query, headers, body);
          HttpRuntime.ProcessRequest(w);
          w.Done.WaitOne();
          status = w.Status;
-         reply = w.Reply.ToArray();
+         replyHeaders = w.ReplyHeaders.ToArray();
          return w.Output.ToArray();
       }
    }
@@ -176,7 +176,7 @@ namespace Seguridad.Start
       string[] headers;
       byte[] body;
       public int Status = 200;
-      public List<string> Reply = new List<string>();
+      public List<string> ReplyHeaders = new List<string>();
       public MemoryStream Output = new MemoryStream();
       public ManualResetEvent Done = new ManualResetEvent(false);
 
@@ -231,8 +231,8 @@ namespace Seguridad.Start
 
       public override void SendUnknownResponseHeader( string name, string value )
       {
-         Reply.Add(name);
-         Reply.Add(value);
+         ReplyHeaders.Add(name);
+         ReplyHeaders.Add(value);
       }
 
       public override void SendResponseFromMemory( byte[] data, int length )
@@ -317,7 +317,7 @@ namespace Seguridad.Start
       public Message SerializeReply( MessageVersion version, object[] outs, object result )
       {
          OutgoingWebResponseContext o = WebOperationContext.Current.OutgoingResponse;
-         if ( (int)o.StatusCode >= 400 )
+         if ( o.StatusCode >= HttpStatusCode.BadRequest )
          {
             return Reply(version, o.StatusCode, w => new DataContractJsonSerializer(typeof(string), "error").WriteObject(w, o.StatusDescription));
          }

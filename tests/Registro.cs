@@ -75,7 +75,7 @@ namespace Seguridad.Tests
       }
 
       [Fact]
-      public void WithoutAnSmtpServerTheMailErrorIsAnsweredAndNoUserKept( )
+      public void WithATlsFailureOrNoSmtpServerTheMailErrorIsAnsweredAndNoUserKept( )
       {
          db.Scalar("UPDATE [VariablesSistema] SET [VariablesSistemaValor] = '1' WHERE [VariablesSistemaClave] = 'EmailSecure'");
          Assert.Equal(1, (int)Register("ana@example.com", "Abc1$xyz9")["estatus"]);
