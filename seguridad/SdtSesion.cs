@@ -36,7 +36,7 @@ namespace GeneXus.Programs.seguridad {
 
       public void Load( string AV37SesionToken )
       {
-         getTransaction().LoadKey(new Object[] {(string)AV37SesionToken});
+         getTransaction().LoadKey(new Object[] {AV37SesionToken});
       }
 
       /// <summary>

@@ -47,7 +47,7 @@ namespace GeneXus.Programs.seguridad {
 
       public void Load( short AV15UsuarioId )
       {
-         getTransaction().LoadKey(new Object[] {(short)AV15UsuarioId});
+         getTransaction().LoadKey(new Object[] {AV15UsuarioId});
       }
 
       /// <summary>

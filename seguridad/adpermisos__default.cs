@@ -40,19 +40,18 @@ namespace GeneXus.Programs.seguridad {
                               GeneXus.Data.NTier.IFieldGetter rslt ,
                               Object[] buf )
       {
-         dynamic buffer = buf;
          switch ( cursor )
          {
                case 0 :
-                  buffer[0][0] = rslt.getVarchar(1);
-                  buffer[1][0] = rslt.getShort(2);
-                  buffer[2][0] = rslt.getShort(3);
-                  buffer[3][0] = rslt.getShort(4);
+                  ((string[]) buf[0])[0] = rslt.getVarchar(1);
+                  ((short[]) buf[1])[0] = rslt.getShort(2);
+                  ((short[]) buf[2])[0] = rslt.getShort(3);
+                  ((short[]) buf[3])[0] = rslt.getShort(4);
                   break;
                case 1 :
-                  buffer[0][0] = rslt.getShort(1);
-                  buffer[1][0] = rslt.getShort(2);
-                  buffer[2][0] = rslt.getShort(3);
+                  ((short[]) buf[0])[0] = rslt.getShort(1);
+                  ((short[]) buf[1])[0] = rslt.getShort(2);
+                  ((short[]) buf[2])[0] = rslt.getShort(3);
                   break;
          }
       }

@@ -92,7 +92,7 @@ namespace GeneXus.Programs.seguridad {
          objaevalidatoken.initialize();
          // The check runs on a pool thread against the copy, so the outputs below are always 0 and
          // an empty string, never the copy's results.
-         ThreadPool.QueueUserWorkItem(PropagateCulture(new WaitCallback( executePrivateCatch )),(Object)(objaevalidatoken));
+         ThreadPool.QueueUserWorkItem(PropagateCulture(new WaitCallback( executePrivateCatch )),objaevalidatoken);
          aP3_estatus=this.AV12estatus;
          aP4_mensaje=this.AV13mensaje;
       }

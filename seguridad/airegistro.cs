@@ -159,8 +159,7 @@ namespace GeneXus.Programs.seguridad {
 
       void executePrivate( )
       {
-         bool isAjax = context.isAjaxRequest();
-         if ( ! isAjax )
+         if ( ! context.isAjaxRequest( ) )
          {
             AV11HttpResponse.AppendHeader(context.GetMessage( "Access-Control-Allow-Origin", ""), "*");
          }

@@ -193,7 +193,7 @@ namespace GeneXus.Programs.seguridad {
             // company. If several rows match, the status and start time of the last row read are
             // the ones checked.
             AV21GXLvl16 = 1 ;
-            AV13tokenEstatus = (short)(A148SesionEstatus) ;
+            AV13tokenEstatus = A148SesionEstatus ;
             AV15SesionInicio = A146SesionInicio ;
             pr_default.readNext(1);
          }
@@ -311,8 +311,8 @@ namespace GeneXus.Programs.seguridad {
          P000V3_A146SesionInicio = new DateTime[] {DateTime.MinValue} ;
          A37SesionToken = "" ;
          A3Mb_Epr_cod = "" ;
-         A146SesionInicio = (DateTime)(DateTime.MinValue) ;
-         AV15SesionInicio = (DateTime)(DateTime.MinValue) ;
+         A146SesionInicio = DateTime.MinValue ;
+         AV15SesionInicio = DateTime.MinValue ;
          P000V4_A13RolId = new long[1] ;
          P000V4_n13RolId = new bool[] {false} ;
          P000V4_A37SesionToken = new string[] {""} ;
@@ -321,7 +321,7 @@ namespace GeneXus.Programs.seguridad {
          P000V4_A148SesionEstatus = new short[1] ;
          P000V4_A147SesionFin = new DateTime[] {DateTime.MinValue} ;
          P000V4_n147SesionFin = new bool[] {false} ;
-         A147SesionFin = (DateTime)(DateTime.MinValue) ;
+         A147SesionFin = DateTime.MinValue ;
          // The buffer groups must follow cursor order 0 to 3 and the column order used in
          // getResults. The update cursor reads no rows, so its group is empty.
          pr_default = new DataStoreProvider(context, new cvalidatoken__default(),

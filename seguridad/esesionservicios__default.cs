@@ -5,7 +5,6 @@ using GeneXus.Utils;
 using System;
 using System.Data;
 using System.Runtime.CompilerServices;
-using Microsoft.CSharp.RuntimeBinder;
 namespace GeneXus.Programs.seguridad
 {
 	/// <summary>

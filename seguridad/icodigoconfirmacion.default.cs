@@ -43,23 +43,22 @@ namespace GeneXus.Programs.seguridad {
                             IFieldGetter rslt ,
                             Object[] buf )
     {
-       dynamic fields = buf;
        switch ( cursor )
        {
              case 0 :
-                // Column 1 is T1.RolId; the flag read just after it records whether the LEFT JOIN
-                // side left the role empty, so callers must check it before using the role.
-                fields[0][0] = rslt.getLong(1) ;
-                fields[1][0] = rslt.wasNull(1);
-                fields[2][0] = rslt.getShort(2) ;
+                // Column 1 is the user's RolId (T1); the flag read just after it records whether
+                // that column is NULL.
+                ((long[]) buf[0])[0] = rslt.getLong(1) ;
+                ((bool[]) buf[1])[0] = rslt.wasNull(1);
+                ((short[]) buf[2])[0] = rslt.getShort(2) ;
                 // Column 3 is Mb_Epr_cod from the joined Rol row; it is read with length 3 and is
                 // absent when the user has no matching role.
-                fields[3][0] = rslt.getString(3, 3) ;
+                ((string[]) buf[3])[0] = rslt.getString(3, 3) ;
                 break;
              case 1 :
                 // Cursor 1 is the insert; its single result is the SCOPE_IDENTITY() value, which
                 // is the id of the new CodigoConfirmacion row.
-                fields[0][0] = rslt.getLong(1) ;
+                ((long[]) buf[0])[0] = rslt.getLong(1) ;
                 break;
        }
     }

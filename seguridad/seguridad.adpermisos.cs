@@ -17,14 +17,14 @@ namespace GeneXus.Programs.seguridad {
       {
          context = new GxContext( ) ;
          DataStoreUtil.LoadDataStores( context);
-         dsSPModelo = (IGxDataStore)context.GetDataStore("SPModelo");
-         dsTEST = (IGxDataStore)context.GetDataStore("TEST");
-         dsBovedaFiscal = (IGxDataStore)context.GetDataStore("BovedaFiscal");
-         dsDataStore3 = (IGxDataStore)context.GetDataStore("DataStore3");
-         dsDataStore2 = (IGxDataStore)context.GetDataStore("DataStore2");
-         dsAzureBovedaF = (IGxDataStore)context.GetDataStore("AzureBovedaF");
-         dsDatosExternos = (IGxDataStore)context.GetDataStore("DatosExternos");
-         dsDefault = (IGxDataStore)context.GetDataStore("Default");
+         dsSPModelo = context.GetDataStore("SPModelo");
+         dsTEST = context.GetDataStore("TEST");
+         dsBovedaFiscal = context.GetDataStore("BovedaFiscal");
+         dsDataStore3 = context.GetDataStore("DataStore3");
+         dsDataStore2 = context.GetDataStore("DataStore2");
+         dsAzureBovedaF = context.GetDataStore("AzureBovedaF");
+         dsDatosExternos = context.GetDataStore("DatosExternos");
+         dsDefault = context.GetDataStore("Default");
          IsMain = true;
       }
 
@@ -36,14 +36,14 @@ namespace GeneXus.Programs.seguridad {
       {
          this.context = context;
          IsMain = false;
-         dsSPModelo = (IGxDataStore)context.GetDataStore("SPModelo");
-         dsTEST = (IGxDataStore)context.GetDataStore("TEST");
-         dsBovedaFiscal = (IGxDataStore)context.GetDataStore("BovedaFiscal");
-         dsDataStore3 = (IGxDataStore)context.GetDataStore("DataStore3");
-         dsDataStore2 = (IGxDataStore)context.GetDataStore("DataStore2");
-         dsAzureBovedaF = (IGxDataStore)context.GetDataStore("AzureBovedaF");
-         dsDatosExternos = (IGxDataStore)context.GetDataStore("DatosExternos");
-         dsDefault = (IGxDataStore)context.GetDataStore("Default");
+         dsSPModelo = context.GetDataStore("SPModelo");
+         dsTEST = context.GetDataStore("TEST");
+         dsBovedaFiscal = context.GetDataStore("BovedaFiscal");
+         dsDataStore3 = context.GetDataStore("DataStore3");
+         dsDataStore2 = context.GetDataStore("DataStore2");
+         dsAzureBovedaF = context.GetDataStore("AzureBovedaF");
+         dsDatosExternos = context.GetDataStore("DatosExternos");
+         dsDefault = context.GetDataStore("Default");
       }
 
       public void release( )

@@ -713,13 +713,13 @@ namespace GeneXus.Programs.seguridad {
          A3Mb_Epr_cod = "";
          A15UsuarioId = 0;
          A149SesionKey = "";
-         A146SesionInicio = (DateTime)(DateTime.MinValue);
-         A147SesionFin = (DateTime)(DateTime.MinValue);
+         A146SesionInicio = DateTime.MinValue;
+         A147SesionFin = DateTime.MinValue;
          n147SesionFin = false;
          A148SesionEstatus = 0;
          Z149SesionKey = "";
-         Z146SesionInicio = (DateTime)(DateTime.MinValue);
-         Z147SesionFin = (DateTime)(DateTime.MinValue);
+         Z146SesionInicio = DateTime.MinValue;
+         Z147SesionFin = DateTime.MinValue;
          Z148SesionEstatus = 0;
          Z15UsuarioId = 0;
       }
@@ -772,7 +772,7 @@ namespace GeneXus.Programs.seguridad {
          obj27.gxTpr_Sesionfin_Z = Z147SesionFin;
          obj27.gxTpr_Sesionestatus_Z = Z148SesionEstatus;
          // The null flag is sent as 0 or 1.
-         obj27.gxTpr_Sesionfin_N = (short)(Convert.ToInt16(n147SesionFin));
+         obj27.gxTpr_Sesionfin_N = Convert.ToInt16(n147SesionFin);
          obj27.gxTpr_Mode = Gx_mode;
       }
 
@@ -1249,10 +1249,10 @@ namespace GeneXus.Programs.seguridad {
          A37SesionToken = "";
          Z149SesionKey = "";
          A149SesionKey = "";
-         Z146SesionInicio = (DateTime)(DateTime.MinValue);
-         A146SesionInicio = (DateTime)(DateTime.MinValue);
-         Z147SesionFin = (DateTime)(DateTime.MinValue);
-         A147SesionFin = (DateTime)(DateTime.MinValue);
+         Z146SesionInicio = DateTime.MinValue;
+         A146SesionInicio = DateTime.MinValue;
+         Z147SesionFin = DateTime.MinValue;
+         A147SesionFin = DateTime.MinValue;
          Z3Mb_Epr_cod = "";
          A3Mb_Epr_cod = "";
          BC000S6_A13RolId = new long[1] ;

@@ -453,7 +453,7 @@ namespace GeneXus.Programs.seguridad {
          {
             // When no session cookie exists, one is created holding the encryption key encrypted
             // with the server key. The next statement depends on this cookie to obtain GXKey.
-            gxcookieaux = context.SetCookie( "GX_SESSION_ID", Encrypt64( Crypto.GetEncryptionKey( ), Crypto.GetServerKey( )), "", (DateTime)(DateTime.MinValue), "", (short)(0));
+            gxcookieaux = context.SetCookie( "GX_SESSION_ID", Encrypt64( Crypto.GetEncryptionKey( ), Crypto.GetServerKey( )), "", DateTime.MinValue, "", 0);
          }
          // GXKey is always read back from the cookie and decrypted with the server key, whether
          // the cookie was just set or arrived with the request.

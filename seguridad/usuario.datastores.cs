@@ -30,9 +30,6 @@ namespace GeneXus.Programs.seguridad {
                               GeneXus.Data.NTier.IFieldGetter rslt ,
                               Object[] buf )
       {
-         // The buffer is only aliased to a local; nothing is read from rslt and buf stays
-         // unchanged.
-         Object[] tmpbuff = buf ;
       }
 
       public void setParameters( int cursor ,
@@ -74,7 +71,6 @@ namespace GeneXus.Programs.seguridad {
                               GeneXus.Data.NTier.IFieldGetter rslt ,
                               Object[] buf )
       {
-         Object[] tmpbuff = buf ;
       }
 
       public void setParameters( int cursor ,
@@ -114,7 +110,6 @@ namespace GeneXus.Programs.seguridad {
                               GeneXus.Data.NTier.IFieldGetter rslt ,
                               Object[] buf )
       {
-         Object[] tmpbuff = buf ;
       }
 
       public void setParameters( int cursor ,

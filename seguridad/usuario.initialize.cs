@@ -151,8 +151,8 @@ namespace GeneXus.Programs.seguridad {
          Z86UsuarioPassword = "" ;
          Z87UsuarioKey = "" ;
          Z90UsuarioFecha = DateTime.MinValue ;
-         Z91UsuarioFecUltMod = (DateTime)(DateTime.MinValue) ;
-         Z157UltimoIntento = (DateTime)(DateTime.MinValue) ;
+         Z91UsuarioFecUltMod = DateTime.MinValue ;
+         Z157UltimoIntento = DateTime.MinValue ;
          scmdbuf = "" ;
          gxfirstwebparm = "" ;
          gxfirstwebparm_bkp = "" ;
@@ -200,9 +200,9 @@ namespace GeneXus.Programs.seguridad {
          lblTextblockusuariofecha_Jsonclick = "" ;
          A90UsuarioFecha = DateTime.MinValue ;
          lblTextblockusuariofecultmod_Jsonclick = "" ;
-         A91UsuarioFecUltMod = (DateTime)(DateTime.MinValue) ;
+         A91UsuarioFecUltMod = DateTime.MinValue ;
          lblTextblockultimointento_Jsonclick = "" ;
-         A157UltimoIntento = (DateTime)(DateTime.MinValue) ;
+         A157UltimoIntento = DateTime.MinValue ;
          lblTextblockusuariofallidos_Jsonclick = "" ;
          lblTextblockestatususuarioid_Jsonclick = "" ;
          lblTextblockestatususuarionombre_Jsonclick = "" ;
@@ -302,8 +302,8 @@ namespace GeneXus.Programs.seguridad {
          ZZ86UsuarioPassword = "" ;
          ZZ87UsuarioKey = "" ;
          ZZ90UsuarioFecha = DateTime.MinValue ;
-         ZZ91UsuarioFecUltMod = (DateTime)(DateTime.MinValue) ;
-         ZZ157UltimoIntento = (DateTime)(DateTime.MinValue) ;
+         ZZ91UsuarioFecUltMod = DateTime.MinValue ;
+         ZZ157UltimoIntento = DateTime.MinValue ;
          ZZ78EstatusUsuarioNombre = "" ;
          ZZ3Mb_Epr_cod = "" ;
          // The other data stores are created with no cursors. Only pr_default runs queries on this

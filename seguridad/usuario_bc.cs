@@ -218,9 +218,9 @@ namespace GeneXus.Programs.seguridad {
          A85UsuarioUsername = "";
          A86UsuarioPassword = "";
          A87UsuarioKey = "";
-         A90UsuarioFecha = (DateTime)(DateTime.MinValue);
-         A91UsuarioFecUltMod = (DateTime)(DateTime.MinValue);
-         A157UltimoIntento = (DateTime)(DateTime.MinValue);
+         A90UsuarioFecha = DateTime.MinValue;
+         A91UsuarioFecUltMod = DateTime.MinValue;
+         A157UltimoIntento = DateTime.MinValue;
          A89UsuarioFallidos = 0;
          A78EstatusUsuarioNombre = "";
          A5EstatusUsuarioId = 0;
