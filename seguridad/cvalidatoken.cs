@@ -25,7 +25,7 @@ using GeneXus.Services;
 using GeneXus.Themes;
 using GeneXus.Utils;
 using GeneXus.WebControls;
-using GeneXus.Xml;
+using GeneXus.XML;
 namespace GeneXus.Programs.seguridad {
    public class cvalidatoken : GXProcedure
    {

@@ -15,8 +15,8 @@ namespace GeneXus.Programs.seguridad
       public ICursor[] getCursors( )
       {
          cursorDefinitions();
-         Cursor[] cursors = new Cursor[20];
-         for ( int i = 0; i < 20; i++ )
+         Cursor[] cursors = new Cursor[def.Length];
+         for ( int i = 0; i < def.Length; i++ )
          {
             cursors[i] = ( i == 11 || i == 12 ) ? (Cursor)(new UpdateCursor(def[i])) : new ForEachCursor(def[i]);
          }

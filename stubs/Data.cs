@@ -443,8 +443,6 @@ namespace GeneXus.Data.NTier
 
 namespace GeneXus.Data.NTier.ADO
 {
-   using GeneXus.Data.NTier;
-
    public class CursorDef
    {
       public CursorDef( string name, string sql, GxErrorMask mask, Object[] parms )

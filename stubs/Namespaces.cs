@@ -1,7 +1,6 @@
-// Stands in for the application's runtime library: namespaces the module's files name in a
-// using directive and take nothing from.
+// Stands in for the application's runtime library and its other modules: namespaces the
+// module's files name in a using directive and take nothing from.
 namespace GeneXus.XML { }
-namespace GeneXus.Xml { }
 namespace GeneXus.Storage { }
 namespace GeneXus.Search { }
 namespace GeneXus.Resources { }

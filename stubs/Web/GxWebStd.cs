@@ -1,5 +1,4 @@
 // Stands in for the application's runtime library: the web form and the HTML helpers the web objects call.
-using System;
 using System.Collections.Generic;
 using System.Web;
 using GeneXus.Application;
