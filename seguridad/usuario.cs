@@ -572,11 +572,10 @@ namespace GeneXus.Programs.seguridad {
             createObjects();
             initialize();
          }
-         // INITENV must run before INITTRN, because INITTRN decides the request mode that the
-         // checks below depend on.
+         // INITTRN decides the request mode that the checks below depend on.
          INITENV( ) ;
          INITTRN( ) ;
-         // INITTRN sets GxWebError to 1 when an ajax call fails validation, so this check skips
+         // INITTRN sets GxWebError to 1 when a request fails validation, so this check skips
          // UserMain and Draw for rejected requests. Ajax call modes also stop here after their
          // handler has answered.
          if ( ( GxWebError == 0 ) && ! isAjaxCallMode( ) )

@@ -599,7 +599,8 @@ namespace GeneXus.Programs.seguridad {
       }
 
       /// <summary>
-      /// A user one of the tables T000F17 to T000F20 still references cannot be deleted.
+      /// A user still referenced by a row of UsuarioContacto, CodigoConfirmacion, Sesion or
+      /// UsuarioPerfil (cursors T000F17 to T000F20) cannot be deleted.
       /// </summary>
       protected void OnDeleteControls0F15( )
       {

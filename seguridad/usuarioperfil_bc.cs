@@ -7,9 +7,8 @@ using GeneXus.Data.NTier;
 using GeneXus.Data.NTier.ADO;
 namespace GeneXus.Programs.seguridad {
    /// <summary>
-   /// Business-component handler for one UsuarioPerfil row, keyed by UsuarioPerfilId. Conventions
-   /// of sesion_bc: A fields hold current values, Z fields the values last read; public entry
-   /// points work on a local message list; AnyError gates every step. The callers only load,
+   /// Business-component handler for one UsuarioPerfil row, keyed by UsuarioPerfilId. A fields
+   /// hold current values, Z fields the values last read; public entry points work on a local message list; AnyError gates every step. The callers only load,
    /// update and delete rows, so there is no insert.
    /// </summary>
    public class usuarioperfil_bc : GeneXus.Http.GXHttpHandler, GeneXus.Utils.IGxSilentTrn

@@ -1,4 +1,5 @@
-// Stands in for the application's runtime library: the base of the business components' SDTs.
+// Stands in for the application's runtime library: the base of the generated SDTs and of the
+// business components' SDTs.
 using System;
 using System.Collections.Generic;
 using GeneXus.Application;

@@ -78,7 +78,7 @@ namespace GeneXus.Http
       {
       }
 
-      // The positional parameters: the query string before its first '&', split at commas.
+      // The positional parameters: the unnamed part of the query string, split at commas.
       protected string GetNextPar( )
       {
          if ( webParms == null )
