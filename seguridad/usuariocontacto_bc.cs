@@ -8,7 +8,8 @@ using GeneXus.Data.NTier.ADO;
 namespace GeneXus.Programs.seguridad {
    /// <summary>
    /// Business-component handler for one UsuarioContacto row, keyed by UsuarioContactoId, which the
-   /// caller gives. A fields hold current values, Z fields the values last read; public entry points work on a local message list; AnyError gates every step.
+   /// caller gives. A fields hold current values, Z fields the values last read; public entry
+   /// points work on a local message list; AnyError gates every step.
    /// </summary>
    public class usuariocontacto_bc : GeneXus.Http.GXHttpHandler, GeneXus.Utils.IGxSilentTrn
    {
